@@ -1,0 +1,9 @@
+namespace torneTec.Visualization.Instruments.ArrayInstruments
+{
+  /// <summary>
+  /// An array instrument, whose children are its elements.
+  /// </summary>
+  public interface IArrayInstrument : IInstrumentCore
+  {
+  }
+}

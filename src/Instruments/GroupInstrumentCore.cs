@@ -1,0 +1,9 @@
+namespace torneTec.Visualization.Instruments
+{
+  /// <summary>
+  /// A group instrument, which holds other instruments.
+  /// </summary>
+  public class GroupInstrumentCore : InstrumentCore, IGroupInstrumentCore
+  {
+  }
+}

@@ -1,0 +1,15 @@
+using torneTec.Visualization.Layouter;
+
+namespace torneTec.Visualization.Tests
+{
+  /// <summary>
+  /// The designer's user input processor in mixed mode.
+  /// </summary>
+  public class MixedModeProcessor : IClientComponent, IMixedMode
+  {
+    /// <summary>
+    /// Gets or sets the instrument manager that the processor is added to.
+    /// </summary>
+    public object InstrumentManager { get; set; }
+  }
+}
