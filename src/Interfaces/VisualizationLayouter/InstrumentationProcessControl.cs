@@ -402,7 +402,7 @@ namespace torneTec.Visualization.Layouter
     /// <returns></returns>
     public bool SelectParentAlso(object instrument, bool bShiftPressed, bool bStrgPressed)
     {
-      bool instr = false;
+      bool bRet = false;
 
       IUserInputProcessor UIP = GetCurrentUIPMode();
 
@@ -416,13 +416,13 @@ namespace torneTec.Visualization.Layouter
           {
             if (instrParent is IGroupInstrumentCore)
             {
-              instr = true;
+              bRet = true;
             }
           }
         }
       }
 
-      return instr;
+      return bRet;
     }
 
 
