@@ -1250,7 +1250,7 @@ namespace torneTec.Visualization.Layouter
     {
       if ((m_UIP == null) && (m_InstrumentManager != null))
       {
-        IClientComponentCollection clCol = ((global::torneTec.Visualization.InstrumentManager)m_InstrumentManager).Client;
+        IClientComponentCollection clCol = ((torneTec.Visualization.InstrumentManager)m_InstrumentManager).Client;
         if (clCol != null)
         {
           for (int i = 0; (i < clCol.Count) && (m_UIP == null); ++i)
